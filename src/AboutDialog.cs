@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using System.Reflection;
+
+namespace IWT323Tool
+{
+    public partial class AboutDialog : Form
+    {
+        public AboutDialog()
+        {
+            InitializeComponent();
+        }
+
+        private void AboutDialog_Load(object sender, EventArgs e)
+        {
+            Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
+            Version ver = asm.GetName().Version;
+            AssemblyCopyrightAttribute csrt = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyCopyrightAttribute));
+            AssemblyTitleAttribute titl= (AssemblyTitleAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyTitleAttribute));
+
+            nameLabel.Text = String.Format("{0:s} version {1:d}.{2:d} build {3:d}",titl.Title,ver.Major, ver.Minor,ver.Build);
+            copyrightLabel.Text = csrt.Copyright;
+        }
+
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://devices.example/?ref=IWT323Tool");
+        }
+    }
+}
