@@ -87,10 +87,12 @@ namespace IWT323Tool
         public string sys_value;
 
         System.Timers.Timer timer;
+        System.Threading.Thread receiver;
 
         public IWT323()
         {
             serialPort = new SerialPort();
+            serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
             ip_address = "";
             net_mask = "";
             gate_way = "";
@@ -113,10 +115,46 @@ namespace IWT323Tool
         public void Open(string portname)
         {
             serialPort.PortName = portname;
-            serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
+            if (receiver != null)
+            {
+                // The thread of an earlier session ends once its port is closed.
+                receiver.Join();
+            }
             serialPort.Open();
             // Drops any partial line left over from an earlier session.
             line = "";
+            // Mono never raises DataReceived on Linux: a thread watches for bytes instead.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                receiver = new System.Threading.Thread(receive);
+                receiver.IsBackground = true;
+                receiver.Start();
+            }
+        }
+
+        private void receive()
+        {
+            try
+            {
+                while (serialPort.IsOpen)
+                {
+                    if (serialPort.BytesToRead > 0)
+                    {
+                        serialPort_DataReceived(serialPort, null);
+                    }
+                    else
+                    {
+                        System.Threading.Thread.Sleep(5);
+                    }
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                // The port was closed, or its line hung up, while it was being read.
+            }
+            catch (System.IO.IOException)
+            {
+            }
         }
 
         public bool IsOpen()
