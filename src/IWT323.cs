@@ -88,6 +88,8 @@ namespace IWT323Tool
 
         System.Timers.Timer timer;
         System.Threading.Thread receiver;
+        // Held while a reply is parsed and while a timeout is handled, so only one of them ends a run.
+        readonly object sync = new object();
 
         public IWT323()
         {
@@ -232,20 +234,36 @@ namespace IWT323Tool
         /// </summary>
         private void read_timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            addLog("Read: Timed Out.");
-            stage = Stage.READY;
-            addLog("Read: READY(Forced)");
-            timer.Stop();
-            readComplete(false);
+            lock (sync)
+            {
+                // A timeout that was already due when the last reply ended the run reports nothing.
+                if (stage == Stage.READY)
+                {
+                    return;
+                }
+                addLog("Read: Timed Out.");
+                stage = Stage.READY;
+                addLog("Read: READY(Forced)");
+                timer.Stop();
+                readComplete(false);
+            }
         }
 
         private void write_timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            addLog("Write: Timed Out.");
-            stage = Stage.READY;
-            addLog("Write: READY(Forced)");
-            timer.Stop();
-            writeComplete(false);
+            lock (sync)
+            {
+                // A timeout that was already due when the last reply ended the run reports nothing.
+                if (stage == Stage.READY)
+                {
+                    return;
+                }
+                addLog("Write: Timed Out.");
+                stage = Stage.READY;
+                addLog("Write: READY(Forced)");
+                timer.Stop();
+                writeComplete(false);
+            }
         }
 
         /// <summary>
@@ -569,7 +587,10 @@ namespace IWT323Tool
                 cmdline = cmdline.TrimEnd('\r');
                 line = line.Substring(i + 1);
 
-                parseResponse(cmdline);
+                lock (sync)
+                {
+                    parseResponse(cmdline);
+                }
             }
 
         }
