@@ -571,11 +571,11 @@ namespace IWT323Tool
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = serialPort.BytesToRead;
-            byte[] dummy = new byte[n];
-            serialPort.Read(dummy,0,n);
+            byte[] received = new byte[n];
+            serialPort.Read(received,0,n);
 
             // ASCII decoding turns any byte above 0x7F into '?'.
-            line += System.Text.Encoding.ASCII.GetString(dummy);
+            line += System.Text.Encoding.ASCII.GetString(received);
 
             int i;
             // "AOK\r\nCM" parses "AOK" and keeps "CM" until its '\n' arrives.
