@@ -13,13 +13,13 @@ namespace IWT323Tool
 
         private void AboutDialog_Load(object sender, EventArgs e)
         {
-            Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
+            Assembly asm = Assembly.GetExecutingAssembly();
             Version ver = asm.GetName().Version;
-            AssemblyCopyrightAttribute csrt = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyCopyrightAttribute));
-            AssemblyTitleAttribute titl= (AssemblyTitleAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyTitleAttribute));
+            AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyCopyrightAttribute));
+            AssemblyTitleAttribute title= (AssemblyTitleAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyTitleAttribute));
 
-            nameLabel.Text = String.Format("{0:s} version {1:d}.{2:d} build {3:d}",titl.Title,ver.Major, ver.Minor,ver.Build);
-            copyrightLabel.Text = csrt.Copyright;
+            nameLabel.Text = String.Format("{0:s} version {1:d}.{2:d} build {3:d}",title.Title,ver.Major, ver.Minor,ver.Build);
+            copyrightLabel.Text = copyright.Copyright;
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
